@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using vsoftware_comman_api;
 using Aspose.Email.Clients;
 using Aspose.Email.Clients.Imap;
-using Aspose.Email.Mime;
-using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email;
 using Microsoft.Exchange.WebServices.Data;
@@ -567,5 +565,18 @@ namespace fenbeTia
     {
         public String fileName { get; set; }
         public String filepath { get; set; }
+    }
+    /// <summary>
+    /// One duplicate message of a folder, deleted by its sequence number.
+    /// </summary>
+    public class DuplicateItems
+    {
+        public ImapMessageInfo imap_message_items { get; set; }
+    }
+    public class DuplicateMessageInfo
+    {
+    }
+    public class UserMailBoxFolder
+    {
     }
 }
