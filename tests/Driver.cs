@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace fenbeTia.Tests
+{
+    /// <summary>Drives the program's windows as a user does.</summary>
+    internal static class Driver
+    {
+        /// <summary>
+        /// Fills Form1 and clicks its button. Until the click returns, a Forms timer hands the newest
+        /// other open form to the first step that has not acted yet; a step returns true once it has
+        /// acted. A form that stays open past the time-out is closed, and the test fails.
+        /// </summary>
+        public static void Start(string password, params Func<Form, bool>[] steps)
+        {
+            using (var main = new Form1())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                main.Show();
+                Find<TextBox>(main, "textBoxServer").Text = Mailbox.Server;
+                Find<TextBox>(main, "textBoxPort").Text = Mailbox.Port;
+                Find<TextBox>(main, "textBoxUserName").Text = Mailbox.User;
+                Find<TextBox>(main, "textBoxPassword").Text = password;
+                int next = 0;
+                bool timedOut = false;
+                var watch = Stopwatch.StartNew();
+                timer.Tick += delegate
+                {
+                    var top = Application.OpenForms.Cast<Form>().Last();
+                    if (top == main)
+                        return;
+                    if (watch.Elapsed > TimeSpan.FromSeconds(30))
+                    {
+                        timedOut = true;
+                        top.Close();
+                    }
+                    else if (next < steps.Length && steps[next](top))
+                    {
+                        next++;
+                    }
+                };
+                timer.Start();
+                Find<Button>(main, "buttonFind").PerformClick();
+                Assert.False(timedOut, "a window stayed open");
+                Assert.Equal(steps.Length, next);
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Clicks once the timer's tick has returned, so that the ticks go on during the click.</summary>
+        public static void Click(Form form, string button)
+        {
+            form.BeginInvoke(new Action(Find<Button>(form, button).PerformClick));
+        }
+    }
+}
