@@ -12,7 +12,7 @@ namespace fenbeTia.Tests
         /// <summary>
         /// Fills Form1 and clicks its button. Until the click returns, a Forms timer hands the newest
         /// other open form to the first step that has not acted yet; a step returns true once it has
-        /// acted. A form that stays open past the time-out is closed, and the test fails.
+        /// acted. After a step throws, or past the time-out, each open form is closed and the test fails.
         /// </summary>
         public static void Start(string password, params Func<Form, bool>[] steps)
         {
@@ -25,26 +25,33 @@ namespace fenbeTia.Tests
                 Find<TextBox>(main, "textBoxUserName").Text = Mailbox.User;
                 Find<TextBox>(main, "textBoxPassword").Text = password;
                 int next = 0;
-                bool timedOut = false;
+                Exception failure = null;
                 var watch = Stopwatch.StartNew();
                 timer.Tick += delegate
                 {
                     var top = Application.OpenForms.Cast<Form>().Last();
                     if (top == main)
                         return;
-                    if (watch.Elapsed > TimeSpan.FromSeconds(30))
+                    if (failure == null && watch.Elapsed > TimeSpan.FromSeconds(30))
+                        failure = new TimeoutException("a window stayed open: " + top.Text);
+                    if (failure != null)
                     {
-                        timedOut = true;
                         top.Close();
+                        return;
                     }
-                    else if (next < steps.Length && steps[next](top))
+                    try
                     {
-                        next++;
+                        if (next < steps.Length && steps[next](top))
+                            next++;
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
                     }
                 };
                 timer.Start();
                 Find<Button>(main, "buttonFind").PerformClick();
-                Assert.False(timedOut, "a window stayed open");
+                Assert.Null(failure);
                 Assert.Equal(steps.Length, next);
             }
         }

@@ -52,7 +52,14 @@ namespace fenbeTia.Tests
             Form offer = null;
             Start(Mailbox.Password,
                 dialog => { Click(dialog, "buttonRemove"); return true; },
-                form => { offer = form; form.Close(); return true; },
+                form =>
+                {
+                    if (form is RemoveDuplicateItems)
+                        return false;
+                    offer = form;
+                    form.Close();
+                    return true;
+                },
                 dialog => { dialog.Close(); return true; });
             Assert.IsType<BuyNowOffers>(offer);
             Assert.Equal("AAB", Mailbox.Subjects("INBOX"));
