@@ -259,7 +259,7 @@ namespace fenbeTia
                     treeView1.Enabled = false;
                     buttonRemove.Enabled = false;
 
-                    this.bw = new BackgroundWorker();
+                    this.bw = new BackgroundWorker() { WorkerSupportsCancellation = true };
                     bw.DoWork += new DoWorkEventHandler(DuplicateRemoverItemsdoWorker);
                     bw.RunWorkerAsync();
                     // This handler waits for the worker while pumping messages every 50 ms. The
@@ -284,8 +284,8 @@ namespace fenbeTia
         }
         /// <summary>
         /// Runs on the worker thread, and all control access goes through button3.Invoke. For each
-        /// folder with duplicates, it selects the folder by folderInfo.Name and then deletes each
-        /// listed message by sequence number.
+        /// checked folder with duplicates, it selects the folder by folderInfo.Name and then deletes
+        /// each listed message by sequence number.
         /// </summary>
         private void DuplicateRemoverItemsdoWorker(object sender, DoWorkEventArgs doWorkEventArgs)
         {
@@ -307,7 +307,7 @@ namespace fenbeTia
                                 {
                                     break;
                                 }
-                                if (folderList.duplicateItems != null && folderList.duplicateItems.Count() > 0)
+                                if (folderList.duplicateItems != null && folderList.duplicateItems.Count() > 0 && folderList.TreeNode.Checked)
                                 {
                                     try
                                     {
