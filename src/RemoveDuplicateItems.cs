@@ -131,9 +131,9 @@ namespace fenbeTia
                     int image_index_number = 10;
                     TreeNode rootnode = treeView1.Nodes.Add(sourceData.FileName, sourceData.FileName, image_index_number, image_index_number);
                     rootnode.Checked = true;
-                    // The form's own client supplies the delimiter for every source, so it must be
-                    // set before the form loads.
-                    String split_character = source_imap_client.Delimiter;
+                    // The source's own client supplies the delimiter, or the form's when the source
+                    // has none, so one of them must be set before the form loads.
+                    String split_character = (sourceData.source_imap_client ?? source_imap_client).Delimiter;
                     if (sourceData.FolderList != null)
                     {
                         foreach (clsFolderList folderitems in sourceData.FolderList)
@@ -285,7 +285,8 @@ namespace fenbeTia
         /// <summary>
         /// Runs on the worker thread, and all control access goes through button3.Invoke. For each
         /// checked folder with duplicates, it selects the folder by folderInfo.Name and then deletes
-        /// each listed message by sequence number.
+        /// each listed message by sequence number, through the source's own client, or the form's
+        /// when the source has none.
         /// </summary>
         private void DuplicateRemoverItemsdoWorker(object sender, DoWorkEventArgs doWorkEventArgs)
         {
@@ -311,7 +312,7 @@ namespace fenbeTia
                                 {
                                     try
                                     {
-                                        source_imap_client.SelectFolder(folderList.folderInfo.Name);
+                                        (sourceFileList.source_imap_client ?? source_imap_client).SelectFolder(folderList.folderInfo.Name);
                                         // The field is replaced by each folder's own list, not
                                         // merged.
                                         duplicateItems = folderList.duplicateItems;
@@ -345,7 +346,7 @@ namespace fenbeTia
                                                             try
                                                             {
                                                             
-                                                                source_imap_client.DeleteMessage(_messageInfo.SequenceNumber);
+                                                                (sourceFileList.source_imap_client ?? source_imap_client).DeleteMessage(_messageInfo.SequenceNumber);
                                                                  
                                                             if (button3.InvokeRequired)
                                                                 {

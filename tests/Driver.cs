@@ -17,13 +17,30 @@ namespace fenbeTia.Tests
         public static void Start(string password, params Func<Form, bool>[] steps)
         {
             using (var main = new Form1())
-            using (var timer = new Timer { Interval = 50 })
             {
                 main.Show();
                 Find<TextBox>(main, "textBoxServer").Text = Mailbox.Server;
                 Find<TextBox>(main, "textBoxPort").Text = Mailbox.Port;
                 Find<TextBox>(main, "textBoxUserName").Text = Mailbox.User;
                 Find<TextBox>(main, "textBoxPassword").Text = password;
+                Run(main, Find<Button>(main, "buttonFind").PerformClick, steps);
+            }
+        }
+
+        /// <summary>Opens the dialog above a blank window and drives it as Start does.</summary>
+        public static void Show(Form dialog, params Func<Form, bool>[] steps)
+        {
+            using (var main = new Form())
+            {
+                main.Show();
+                Run(main, () => dialog.ShowDialog(main), steps);
+            }
+        }
+
+        private static void Run(Form main, Action click, Func<Form, bool>[] steps)
+        {
+            using (var timer = new Timer { Interval = 50 })
+            {
                 int next = 0;
                 Exception failure = null;
                 var watch = Stopwatch.StartNew();
@@ -50,7 +67,7 @@ namespace fenbeTia.Tests
                     }
                 };
                 timer.Start();
-                Find<Button>(main, "buttonFind").PerformClick();
+                click();
                 Assert.Null(failure);
                 Assert.Equal(steps.Length, next);
             }

@@ -10,14 +10,14 @@ namespace fenbeTia.Tests
     /// <summary>The mailbox of tests/imap-server, filled and read with MailKit.</summary>
     internal static class Mailbox
     {
-        public const string Server = "127.0.0.1", User = "fenbe", Password = "secret";
+        public const string Server = "127.0.0.1", User = "fenbe", Other = "other", Password = "secret";
         public static readonly string Port = Environment.GetEnvironmentVariable("IMAP_PORT") ?? "10143";
 
-        private static ImapClient Connect()
+        private static ImapClient Connect(string user)
         {
             var client = new ImapClient();
             client.Connect(Server, int.Parse(Port), SecureSocketOptions.None);
-            client.Authenticate(User, Password);
+            client.Authenticate(user, Password);
             return client;
         }
 
@@ -27,7 +27,12 @@ namespace fenbeTia.Tests
         /// </summary>
         public static void Fill(params (string folder, string subjects)[] folders)
         {
-            using (var client = Connect())
+            Fill(User, folders);
+        }
+
+        public static void Fill(string user, params (string folder, string subjects)[] folders)
+        {
+            using (var client = Connect(user))
             {
                 var personal = client.GetFolder(client.PersonalNamespaces[0]);
                 foreach (var old in client.GetFolders(client.PersonalNamespaces[0])
@@ -55,9 +60,9 @@ namespace fenbeTia.Tests
         }
 
         /// <summary>The folder's subjects in server order, e.g. "AB".</summary>
-        public static string Subjects(string name)
+        public static string Subjects(string name, string user = User)
         {
-            using (var client = Connect())
+            using (var client = Connect(user))
             {
                 var folder = client.GetFolder(name);
                 folder.Open(FolderAccess.ReadOnly);
@@ -68,7 +73,7 @@ namespace fenbeTia.Tests
         /// <summary>Deletes and expunges the folder's last message, as another mail program would.</summary>
         public static void ExpungeLast(string name)
         {
-            using (var client = Connect())
+            using (var client = Connect(User))
             {
                 var folder = client.GetFolder(name);
                 folder.Open(FolderAccess.ReadWrite);

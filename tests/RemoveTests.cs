@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Aspose.Email.Clients.Imap;
+using vsoftware_comman_api;
 using Xunit;
 using static fenbeTia.Tests.Driver;
 
@@ -54,6 +56,32 @@ namespace fenbeTia.Tests
             Assert.Equal("BV", Mailbox.Subjects("INBOX/Sub"));
             Assert.Equal("CC", Mailbox.Subjects("Archive"));
             Assert.Equal("DDD", Mailbox.Subjects("Archive/2024"));
+        }
+
+        /// <summary>A source as Form1 makes one, with its own client: INBOX, whose third message is a duplicate.</summary>
+        private static sourceFileList Source(ImapClient client, string user)
+        {
+            client.SelectFolder("INBOX");
+            var duplicates = client.ListMessages().Skip(2).Select(m => new DuplicateItems { imap_message_items = m }).ToList();
+            var inbox = new clsFolderList { folderInfo = new ImapFolderInfo { Name = "INBOX" }, FullPath = user + "/INBOX", duplicateItems = duplicates };
+            return new sourceFileList { FileName = user, source_imap_client = client, FolderList = new List<clsFolderList> { inbox } };
+        }
+
+        [Fact]
+        public void Each_source_is_cleaned_through_its_own_client()
+        {
+            Mailbox.Fill(("INBOX", "ABB"));
+            Mailbox.Fill(Mailbox.Other, ("INBOX", "CDD"));
+            int port = int.Parse(Mailbox.Port);
+            using (var first = new ImapClient(Mailbox.Server, port, Mailbox.User, Mailbox.Password))
+            using (var second = new ImapClient(Mailbox.Server, port, Mailbox.Other, Mailbox.Password))
+            using (var dialog = new RemoveDuplicateItems { source_imap_client = first, pd = new Product { pd_title = "fenbeTia" } })
+            {
+                dialog.sourceFileListData = new List<sourceFileList> { Source(first, Mailbox.User), Source(second, Mailbox.Other) };
+                Show(dialog, Remove, CloseBox, d => { d.Close(); return true; });
+            }
+            Assert.Equal("AB", Mailbox.Subjects("INBOX"));
+            Assert.Equal("CD", Mailbox.Subjects("INBOX", Mailbox.Other));
         }
 
         [Fact]
