@@ -143,9 +143,10 @@ namespace fenbeTia
                             String _pstpath = folderitems.FullPath;
                             if (_pstpath != null)
                             {
-                                // Removes the root's name so the rest of the path is relative to
-                                // the root node.
-                                _pstpath = _pstpath.Replace(rootnode.Text, "");
+                                // Removes the root's name from the start so the rest of the path
+                                // is relative to the root node.
+                                if (_pstpath.StartsWith(rootnode.Text, StringComparison.Ordinal))
+                                    _pstpath = _pstpath.Substring(rootnode.Text.Length);
 
                                 String[] components = _pstpath.Split(new string[] { split_character }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -426,8 +427,19 @@ namespace fenbeTia
                                         }
                                         
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        // A folder that cannot be selected is shown in the status,
+                                        // as a failed delete is, and the next folder follows.
+                                        if (button3.InvokeRequired)
+                                        {
+                                            button3.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
+                                        }
+                                        else
+                                        {
+                                            prstatus.Text = "Error : " + ex.Message;
+                                            prstatus.Refresh();
+                                        }
                                     }
                                 }
                             }
@@ -456,7 +468,12 @@ namespace fenbeTia
                     }
                 }
             }
-            // This runs after completion, abort or failure and replaces the status set above.
+            // A run that stopped on an error keeps its error status and reports no completion.
+            if (errorfound)
+            {
+                return;
+            }
+            // This runs after completion or abort and replaces the status set above.
             // Invoke blocks the worker until the message box closes, so IsBusy stays true until
             // then.
             if (button3.InvokeRequired)
