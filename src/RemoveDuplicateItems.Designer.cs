@@ -8,7 +8,7 @@ namespace fenbeTia
         private System.Windows.Forms.ToolStripProgressBar progressBar1;
         private System.Windows.Forms.Label prstatus;
         private System.Windows.Forms.Button buttonRemove;
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.Label labelFound;
 
@@ -31,7 +31,7 @@ namespace fenbeTia
             this.progressBar1 = new System.Windows.Forms.ToolStripProgressBar();
             this.prstatus = new System.Windows.Forms.Label();
             this.buttonRemove = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
             this.labelFound = new System.Windows.Forms.Label();
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -99,20 +99,20 @@ namespace fenbeTia
             this.buttonRemove.Text = "Remove Duplicate Items";
             this.buttonRemove.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.buttonRemove.UseVisualStyleBackColor = true;
-            this.buttonRemove.Click += new System.EventHandler(this.button1_Click);
+            this.buttonRemove.Click += new System.EventHandler(this.buttonRemove_Click);
             // 
-            // button3
+            // buttonCancel
             // 
-            this.button3.FlatAppearance.BorderColor = System.Drawing.Color.Black;
-            this.button3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button3.Location = new System.Drawing.Point(395, 408);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(126, 38);
-            this.button3.TabIndex = 16;
-            this.button3.Text = "Cancel";
-            this.button3.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.buttonCancel.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+            this.buttonCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonCancel.Location = new System.Drawing.Point(395, 408);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(126, 38);
+            this.buttonCancel.TabIndex = 16;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // labelFound
             // 
@@ -130,7 +130,7 @@ namespace fenbeTia
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(533, 500);
             this.Controls.Add(this.labelFound);
-            this.Controls.Add(this.button3);
+            this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonRemove);
             this.Controls.Add(this.prstatus);
             this.Controls.Add(this.statusStrip1);

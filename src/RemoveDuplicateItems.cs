@@ -235,7 +235,7 @@ namespace fenbeTia
             }
             treeView1.Invoke((MethodInvoker)(() => treeView1.EndUpdate()));
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonRemove_Click(object sender, EventArgs e)
         {
             // In demo mode only the purchase offer is shown and no message is deleted.
             if (SoftwareAs == "Demo")
@@ -284,7 +284,7 @@ namespace fenbeTia
             }
         }
         /// <summary>
-        /// Runs on the worker thread, and all control access goes through button3.Invoke. For each
+        /// Runs on the worker thread, and all control access goes through buttonCancel.Invoke. For each
         /// checked folder with duplicates, it selects the folder by folderInfo.Name and then deletes
         /// each listed message by sequence number, through the source's own client, or the form's
         /// when the source has none.
@@ -320,12 +320,12 @@ namespace fenbeTia
 
                                         try
                                         {
-                                            if (button3.InvokeRequired)
+                                            if (buttonCancel.InvokeRequired)
                                             {
                                                 // Maximum is one more than the count, so the bar
                                                 // never fills: 5 duplicates give Maximum 6 and
                                                 // values 1 to 5.
-                                                button3.Invoke((MethodInvoker)(() => { progressBar1.Maximum = duplicateItems.Count + 1; }));
+                                                buttonCancel.Invoke((MethodInvoker)(() => { progressBar1.Maximum = duplicateItems.Count + 1; }));
                                             }
                                             else
                                             {
@@ -349,9 +349,9 @@ namespace fenbeTia
                                                             
                                                                 (sourceFileList.source_imap_client ?? source_imap_client).DeleteMessage(_messageInfo.SequenceNumber);
                                                                  
-                                                            if (button3.InvokeRequired)
+                                                            if (buttonCancel.InvokeRequired)
                                                                 {
-                                                                    button3.Invoke((MethodInvoker)(() => {
+                                                                    buttonCancel.Invoke((MethodInvoker)(() => {
                                                                         if (_messageInfo.Subject != null)
                                                                         {
                                                                             // The status changes only for messages that have a
@@ -390,9 +390,9 @@ namespace fenbeTia
                                                             {
                                                                 // A failed delete is shown in the status, and the
                                                                 // loop moves on to the next message.
-                                                                if (button3.InvokeRequired)
+                                                                if (buttonCancel.InvokeRequired)
                                                                 {
-                                                                    button3.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
+                                                                    buttonCancel.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
                                                                 }
                                                                 else
                                                                 {
@@ -431,9 +431,9 @@ namespace fenbeTia
                                     {
                                         // A folder that cannot be selected is shown in the status,
                                         // as a failed delete is, and the next folder follows.
-                                        if (button3.InvokeRequired)
+                                        if (buttonCancel.InvokeRequired)
                                         {
-                                            button3.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
+                                            buttonCancel.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
                                         }
                                         else
                                         {
@@ -445,9 +445,9 @@ namespace fenbeTia
                             }
                         }
                     }
-                    if (button3.InvokeRequired)
+                    if (buttonCancel.InvokeRequired)
                     {
-                        button3.Invoke((MethodInvoker)(() => prstatus.Text = "completed"));
+                        buttonCancel.Invoke((MethodInvoker)(() => prstatus.Text = "completed"));
                     }
                     else
                     {
@@ -458,9 +458,9 @@ namespace fenbeTia
                 catch (Exception)
                 {
                     errorfound = true;
-                    if (button3.InvokeRequired)
+                    if (buttonCancel.InvokeRequired)
                     {
-                        button3.Invoke((MethodInvoker)(() => prstatus.Text = "Error - Unable to open File"));
+                        buttonCancel.Invoke((MethodInvoker)(() => prstatus.Text = "Error - Unable to open File"));
                     }
                     else
                     {
@@ -476,9 +476,9 @@ namespace fenbeTia
             // This runs after completion or abort and replaces the status set above.
             // Invoke blocks the worker until the message box closes, so IsBusy stays true until
             // then.
-            if (button3.InvokeRequired)
+            if (buttonCancel.InvokeRequired)
             {
-                button3.Invoke((MethodInvoker)(() => { button3.Enabled = true; prstatus.Text = "Duplicate delete process has been completed";
+                buttonCancel.Invoke((MethodInvoker)(() => { buttonCancel.Enabled = true; prstatus.Text = "Duplicate delete process has been completed";
 
                     MessageBox.Show("Duplicate delete process has been completed", pd.pd_title);
 
@@ -486,7 +486,7 @@ namespace fenbeTia
             }
             else
             {
-                button3.Enabled = true;
+                buttonCancel.Enabled = true;
                 prstatus.Text = "Duplicate delete process has been completed";
 
                 MessageBox.Show("Duplicate delete process has been completed", pd.pd_title);
@@ -497,7 +497,7 @@ namespace fenbeTia
         /// If the worker is running, sets the abort flag and waits half a second before cancelling,
         /// then closes the form.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             try
             {

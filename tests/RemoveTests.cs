@@ -94,7 +94,7 @@ namespace fenbeTia.Tests
                 {
                     if (!Find<Label>(dialog, "prstatus").Text.StartsWith("Please wait removing duplicate items"))
                         return false;
-                    Click(dialog, "button3");
+                    Click(dialog, "buttonCancel");
                     return true;
                 },
                 CloseBox);
