@@ -38,7 +38,7 @@ namespace fenbeTia
        
         private void RemoveDuplicateItems_Load(object sender, EventArgs e)
         {
-            buildOutlookPSTFolderTree();
+            buildFolderTree();
         }
         /// <summary>
         /// Returns an index into imageList1. By the Designer order, 0 is icon.png, 1 calendar, 2
@@ -122,7 +122,7 @@ namespace fenbeTia
         /// With root "Acct" and delimiter "/", "Acct/Inbox/Work" becomes "/Inbox/Work", giving keys
         /// "Inbox/" and "Inbox/Work/".
         /// </summary>
-        private void buildOutlookPSTFolderTree()
+        private void buildFolderTree()
         {
             if (sourceFileListData != null)
             {
@@ -140,15 +140,15 @@ namespace fenbeTia
                         {
                             String newPath = "";
                             TreeNode fnode = null;
-                            String _pstpath = folderitems.FullPath;
-                            if (_pstpath != null)
+                            String _folderpath = folderitems.FullPath;
+                            if (_folderpath != null)
                             {
                                 // Removes the root's name from the start so the rest of the path
                                 // is relative to the root node.
-                                if (_pstpath.StartsWith(rootnode.Text, StringComparison.Ordinal))
-                                    _pstpath = _pstpath.Substring(rootnode.Text.Length);
+                                if (_folderpath.StartsWith(rootnode.Text, StringComparison.Ordinal))
+                                    _folderpath = _folderpath.Substring(rootnode.Text.Length);
 
-                                String[] components = _pstpath.Split(new string[] { split_character }, StringSplitOptions.RemoveEmptyEntries);
+                                String[] components = _folderpath.Split(new string[] { split_character }, StringSplitOptions.RemoveEmptyEntries);
 
                                 foreach (String component in components)
                                 {
@@ -204,7 +204,7 @@ namespace fenbeTia
         /// Sets ischecked on every descendant. No branch returns true, so the result is always
         /// false and the loop never stops early.
         /// </summary>
-        private bool HasCheckedChildNodes(TreeNode node, bool ischecked)
+        private bool SetChildNodesChecked(TreeNode node, bool ischecked)
         {
             if (node.Nodes.Count == 0)
                 return false;
@@ -212,7 +212,7 @@ namespace fenbeTia
             {
                 // Assigning Checked raises AfterCheck for this child as well.
                 childNode.Checked = ischecked;
-                if (HasCheckedChildNodes(childNode, ischecked))
+                if (SetChildNodesChecked(childNode, ischecked))
                     return true;
             }
 
@@ -227,11 +227,11 @@ namespace fenbeTia
             treeView1.Invoke((MethodInvoker)(() => treeView1.BeginUpdate()));
             if (e.Node.Checked == true)
             {
-                HasCheckedChildNodes(e.Node, true);
+                SetChildNodesChecked(e.Node, true);
             }
             else
             {
-                HasCheckedChildNodes(e.Node, false);
+                SetChildNodesChecked(e.Node, false);
             }
             treeView1.Invoke((MethodInvoker)(() => treeView1.EndUpdate()));
         }
