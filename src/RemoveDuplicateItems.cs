@@ -374,11 +374,6 @@ namespace fenbeTia
                                                                         prstatus.Text = "Please wait removing duplicate items : " + i.ToString() + "/" + counter.ToString();
                                                                         prstatus.Refresh();
                                                                     }
-                                                                    if (_messageInfo.Subject != null)
-                                                                    {
-                                                                        prstatus.Text = "Please wait removing duplicate items : " + i.ToString() + "/" + counter.ToString();
-                                                                        prstatus.Refresh();
-                                                                    }
                                                                     try
                                                                     {
                                                                         progressBar1.Value = i;
