@@ -131,9 +131,9 @@ namespace fenbeTia
                     int image_index_number = 10;
                     TreeNode rootnode = treeView1.Nodes.Add(sourceData.FileName, sourceData.FileName, image_index_number, image_index_number);
                     rootnode.Checked = true;
-                    // The source's own client supplies the delimiter, or the form's when the source
-                    // has none, so one of them must be set before the form loads.
-                    String split_character = (sourceData.source_imap_client ?? source_imap_client).Delimiter;
+                    // The source's client supplies the delimiter, so it must be set before the form
+                    // loads.
+                    String split_character = ImapClientOf(sourceData).Delimiter;
                     if (sourceData.FolderList != null)
                     {
                         foreach (clsFolderList folderitems in sourceData.FolderList)
@@ -199,6 +199,13 @@ namespace fenbeTia
                     }
                 }
             }
+        }
+        /// <summary>
+        /// The source's own IMAP client, or the form's when the source has none.
+        /// </summary>
+        private ImapClient ImapClientOf(sourceFileList source)
+        {
+            return source.source_imap_client ?? source_imap_client;
         }
         /// <summary>
         /// Sets ischecked on every descendant. No branch returns true, so the result is always
@@ -286,8 +293,7 @@ namespace fenbeTia
         /// <summary>
         /// Runs on the worker thread, and all control access goes through buttonCancel.Invoke. For each
         /// checked folder with duplicates, it selects the folder by folderInfo.Name and then deletes
-        /// each listed message by sequence number, through the source's own client, or the form's
-        /// when the source has none.
+        /// each listed message by sequence number, through the source's client (ImapClientOf).
         /// </summary>
         private void DuplicateRemoverItemsdoWorker(object sender, DoWorkEventArgs doWorkEventArgs)
         {
@@ -313,7 +319,7 @@ namespace fenbeTia
                                 {
                                     try
                                     {
-                                        (sourceFileList.source_imap_client ?? source_imap_client).SelectFolder(folderList.folderInfo.Name);
+                                        ImapClientOf(sourceFileList).SelectFolder(folderList.folderInfo.Name);
                                         // The field is replaced by each folder's own list, not
                                         // merged.
                                         duplicateItems = folderList.duplicateItems;
@@ -347,7 +353,7 @@ namespace fenbeTia
                                                             try
                                                             {
                                                             
-                                                                (sourceFileList.source_imap_client ?? source_imap_client).DeleteMessage(_messageInfo.SequenceNumber);
+                                                                ImapClientOf(sourceFileList).DeleteMessage(_messageInfo.SequenceNumber);
                                                                  
                                                             if (buttonCancel.InvokeRequired)
                                                                 {
