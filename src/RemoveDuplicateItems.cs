@@ -391,15 +391,7 @@ namespace fenbeTia
                                                             {
                                                                 // A failed delete is shown in the status, and the
                                                                 // loop moves on to the next message.
-                                                                if (buttonCancel.InvokeRequired)
-                                                                {
-                                                                    buttonCancel.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
-                                                                }
-                                                                else
-                                                                {
-                                                                    prstatus.Text = "Error : " + ex.Message;
-                                                                    prstatus.Refresh();
-                                                                }
+                                                                ShowErrorStatus(ex);
                                                             }
 
                                                     }
@@ -432,15 +424,7 @@ namespace fenbeTia
                                     {
                                         // A folder that cannot be selected is shown in the status,
                                         // as a failed delete is, and the next folder follows.
-                                        if (buttonCancel.InvokeRequired)
-                                        {
-                                            buttonCancel.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
-                                        }
-                                        else
-                                        {
-                                            prstatus.Text = "Error : " + ex.Message;
-                                            prstatus.Refresh();
-                                        }
+                                        ShowErrorStatus(ex);
                                     }
                                 }
                             }
@@ -493,6 +477,22 @@ namespace fenbeTia
                 MessageBox.Show("Duplicate delete process has been completed", pd.pd_title);
             }
 
+        }
+        /// <summary>
+        /// Shows "Error : " and the exception's message in the status, from the worker thread or
+        /// the UI thread.
+        /// </summary>
+        private void ShowErrorStatus(Exception ex)
+        {
+            if (buttonCancel.InvokeRequired)
+            {
+                buttonCancel.Invoke((MethodInvoker)(() => { prstatus.Text = "Error : " + ex.Message; prstatus.Refresh(); }));
+            }
+            else
+            {
+                prstatus.Text = "Error : " + ex.Message;
+                prstatus.Refresh();
+            }
         }
         /// <summary>
         /// If the worker is running, sets the abort flag and waits half a second before cancelling,
